@@ -30,11 +30,16 @@ namespace UnityEngine.SocialPlatforms
 		}
 
 		public void LoadAchievements(Action<IAchievement[]> callback) {
-			callback(achievements.ConvertAll(id => new GPGAchievement()).ToArray());
+			callback(Reported());
 		}
 
 		public void LoadAchievementDescriptions(Action<IAchievementDescription[]> callback) {
-			callback(achievements.ConvertAll(id => new GPGAchievement()).ToArray());
+			callback(Reported());
+		}
+
+		// One item for each achievement reported.
+		private static GPGAchievement[] Reported() {
+			return achievements.ConvertAll(id => new GPGAchievement()).ToArray();
 		}
 
 		private static string Answer() {

@@ -14,7 +14,7 @@ namespace UnityEngine
 		}
 
 		public static bool Button(Rect position, string text) {
-			return Press("button \"" + text + "\"", position);
+			return Button(position, text, null);
 		}
 
 		public static bool Button(Rect position, string text, GUIStyle style) {
