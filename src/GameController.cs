@@ -246,14 +246,10 @@ if(Social.localUser.authenticated)
 	            	if(GUI.Button(new Rect(boxposWidth+20,buttonposHeight + 450,boxWidth-40, buttonHeight),"Leaderboards"))
 	            	{
 	            			
-		            	// Authenticate is asynchronous; the score report and leaderboard display
-		            	// that follow run without waiting for it.
+		            	// Authenticate is asynchronous; its callback reports the score and shows the leaderboard.
 		            	if(!Social.localUser.authenticated)
 					{
 						Social.localUser.Authenticate(OnAuthCB);
-						// Submits the stored best, not this round's score.
-						Social.ReportScore( (long)highScore, scoreLeaderboard, OnSubmitScore ); 
-						NerdGPG.Instance().showLeaderBoards(scoreLeaderboard);
 					} 
 					else
 					{
@@ -396,6 +392,9 @@ public void AddScore(int newScoreValue)
 	private void OnAuthCB(bool result)
 	{
 	Debug.Log("GPGUI: Got Login Response: " + result );
+	// Submits the stored best, not this round's score.
+	Social.ReportScore( (long)highScore, scoreLeaderboard, OnSubmitScore ); 
+	NerdGPG.Instance().showLeaderBoards(scoreLeaderboard);
 	} 
 
 	public void OnSubmitScore(bool result) 

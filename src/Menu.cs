@@ -108,7 +108,6 @@ public class Menu : MonoBehaviour {
 			if(!Social.localUser.authenticated)
 			{
 				Social.localUser.Authenticate(OnAuthCB);
-				Social.ShowAchievementsUI();
 			} 
 			else
 			{
@@ -184,6 +183,7 @@ public class Menu : MonoBehaviour {
 	Debug.Log("GPGUI: Got Login Response: " + result );
 	Social.LoadAchievements(OnLoadAC);
 	Social.LoadAchievementDescriptions(OnLoadACDesc);
+	Social.ShowAchievementsUI();
 	} 
 
 

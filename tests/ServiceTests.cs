@@ -11,7 +11,8 @@ public class ServiceTests {
 		Assert.Equal(1, game.Count("Games service: player signed in"));
 		Assert.Contains("GPGUI: Loaded Achievements: 0", game.log);
 		Assert.Contains("GPGUI: Loaded Achievement Description: 0", game.log);
-		Assert.Contains("Games service: achievements shown: \n", game.output);
+		// Shown once the sign-in answers, then on the second tap.
+		Assert.Equal(2, game.Count("Games service: achievements shown: \n"));
 		Assert.Contains("achievement CgkIhKiJ9toKEAIQAg reported at 100%, accepted", game.output);
 		Assert.Contains("achievement CgkIhKiJ9toKEAIQBA reported at 100%, accepted", game.output);
 		Assert.Equal(2, game.Count("reported at"));

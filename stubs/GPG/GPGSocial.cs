@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace UnityEngine.SocialPlatforms
 {
 	public class GPGSocial : ISocialPlatform {
-		private static readonly GPGLocalUser user = new GPGLocalUser();
+		internal static readonly GPGLocalUser user = new GPGLocalUser();
 		private static readonly List<string> achievements = new List<string>();
 		// The best score reported to each leaderboard.
 		internal static readonly Dictionary<string, long> scores = new Dictionary<string, long>();
@@ -26,7 +26,8 @@ namespace UnityEngine.SocialPlatforms
 		}
 
 		public void ShowAchievementsUI() {
-			Console.WriteLine("Games service: achievements shown: " + string.Join(", ", achievements));
+			if (user.authenticated) Console.WriteLine("Games service: achievements shown: " + string.Join(", ", achievements));
+			else Console.WriteLine("Games service: achievements not shown: not signed in");
 		}
 
 		public void LoadAchievements(Action<IAchievement[]> callback) {
@@ -50,10 +51,24 @@ namespace UnityEngine.SocialPlatforms
 	internal class GPGLocalUser : ILocalUser {
 		public bool authenticated { get; private set; }
 
+		// The answer comes on a later frame, not inside the call.
 		public void Authenticate(Action<bool> callback) {
-			authenticated = true;
-			Console.WriteLine("Games service: player signed in");
-			callback(true);
+			Console.WriteLine("Games service: sign-in asked");
+			SignInAnswer answer = new GameObject("GamesServiceSignIn").AddComponent<SignInAnswer>();
+			answer.user = this;
+			answer.callback = callback;
+		}
+
+		private class SignInAnswer : MonoBehaviour {
+			public GPGLocalUser user;
+			public Action<bool> callback;
+
+			void Update() {
+				user.authenticated = true;
+				Console.WriteLine("Games service: player signed in");
+				Destroy(gameObject);
+				callback(true);
+			}
 		}
 	}
 

@@ -1,4 +1,4 @@
-// Stands in for the games service plug-in's native side: it shows a leaderboard with the best score reported to it.
+// Stands in for the games service plug-in's native side: it shows a leaderboard, to a signed-in player, with the best score reported to it.
 using System;
 using UnityEngine.SocialPlatforms;
 
@@ -10,6 +10,10 @@ public class NerdGPG {
 	}
 
 	public void showLeaderBoards(string leaderboardId) {
+		if (!GPGSocial.user.authenticated) {
+			Console.WriteLine("Games service: leaderboard " + leaderboardId + " not shown: not signed in");
+			return;
+		}
 		long best;
 		GPGSocial.scores.TryGetValue(leaderboardId, out best);
 		Console.WriteLine("Games service: leaderboard " + leaderboardId + " shown, best " + best);
