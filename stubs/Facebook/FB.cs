@@ -28,22 +28,15 @@ public static class FB {
 	// The answer comes on a later frame, not inside the call.
 	public static void Login(string scope, FacebookDelegate callback) {
 		Console.WriteLine("Facebook: login asked for " + scope);
-		new GameObject("FacebookLogin").AddComponent<LoginAnswer>().callback = callback;
+		Player.NextFrame(() => {
+			IsLoggedIn = true;
+			Console.WriteLine("Facebook: logged in");
+			callback(new FBResult());
+		});
 	}
 
 	public static void Feed(string link, string linkName, string linkCaption, string picture) {
 		Console.WriteLine("Facebook: feed posted: " + linkName + " | " + linkCaption + " | " + link + " | " + picture);
-	}
-
-	private class LoginAnswer : MonoBehaviour {
-		public FacebookDelegate callback;
-
-		void Update() {
-			IsLoggedIn = true;
-			Console.WriteLine("Facebook: logged in");
-			Destroy(gameObject);
-			callback(new FBResult());
-		}
 	}
 }
 

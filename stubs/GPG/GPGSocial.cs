@@ -54,21 +54,11 @@ namespace UnityEngine.SocialPlatforms
 		// The answer comes on a later frame, not inside the call.
 		public void Authenticate(Action<bool> callback) {
 			Console.WriteLine("Games service: sign-in asked");
-			SignInAnswer answer = new GameObject("GamesServiceSignIn").AddComponent<SignInAnswer>();
-			answer.user = this;
-			answer.callback = callback;
-		}
-
-		private class SignInAnswer : MonoBehaviour {
-			public GPGLocalUser user;
-			public Action<bool> callback;
-
-			void Update() {
-				user.authenticated = true;
+			Player.NextFrame(() => {
+				authenticated = true;
 				Console.WriteLine("Games service: player signed in");
-				Destroy(gameObject);
 				callback(true);
-			}
+			});
 		}
 	}
 

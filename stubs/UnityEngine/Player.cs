@@ -81,6 +81,20 @@ namespace UnityEngine
 			return true;
 		}
 
+		// Runs the action in the next frame's Update, as a plug-in's answer that comes later; a level load drops it.
+		public static void NextFrame(Action action) {
+			new GameObject("NextFrame").AddComponent<Later>().action = action;
+		}
+
+		private class Later : MonoBehaviour {
+			public Action action;
+
+			void Update() {
+				Destroy(gameObject);
+				action();
+			}
+		}
+
 		private static List<MonoBehaviour> Behaviours() {
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 			foreach (GameObject o in scene) {
