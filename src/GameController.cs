@@ -1,5 +1,4 @@
 using UnityEngine;
-#pragma warning disable 184
 using Facebook;
 using Facebook.MiniJSON;
 
@@ -253,7 +252,7 @@ if(Social.localUser.authenticated)
 					} 
 					else
 					{
-						Social.ReportScore( (long)highScore, scoreLeaderboard, OnSubmitScore );
+						Social.ReportScore( highScore, scoreLeaderboard, OnSubmitScore );
 						NerdGPG.Instance().showLeaderBoards(scoreLeaderboard);
 					}
 				}
@@ -393,7 +392,7 @@ public void AddScore(int newScoreValue)
 	{
 	Debug.Log("GPGUI: Got Login Response: " + result );
 	// Submits the stored best, not this round's score.
-	Social.ReportScore( (long)highScore, scoreLeaderboard, OnSubmitScore ); 
+	Social.ReportScore( highScore, scoreLeaderboard, OnSubmitScore ); 
 	NerdGPG.Instance().showLeaderBoards(scoreLeaderboard);
 	} 
 
