@@ -163,7 +163,7 @@ public class Menu : MonoBehaviour {
 
 		GUIStyle noStyle = new GUIStyle();
 
-		scoreBox = new Rect(0, 1670, 1200, 300);
+		scoreBox = new Rect(0, 1670, native_width, 300);
 
 			if (GUI.Button (scoreBox, shooTexture, noStyle))
 			{
