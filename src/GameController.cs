@@ -30,7 +30,7 @@ public class GameController : MonoBehaviour {
 	private float boxposWidth;
 	private float boxposHeight;
 	private float buttonHeight, buttonposHeight;
-	private int dcounter;
+	private int deathCounter;
 	private int musicOn;
 	public Texture2D musicTexture;
 	public Texture2D musicTextureOff;
@@ -57,7 +57,7 @@ public class GameController : MonoBehaviour {
 	    	FB.Init(OnInitComplete, OnHideUnity); 
 
 	   	// Persisted count of finished rounds; it drives how often the interstitial shows.
-	   	dcounter = PlayerPrefs.GetInt("Dcounter");
+	   	deathCounter = PlayerPrefs.GetInt("Dcounter");
 	        	
 	        boxWidth = Screen.width/3;
 	        boxHeight = Screen.height/4+10;
@@ -356,12 +356,12 @@ public void AddScore(int newScoreValue)
 	/// </summary>
 	public void GameOver () {
 
-		dcounter++;
-					PlayerPrefs.SetInt("Dcounter",dcounter);
+		deathCounter++;
+					PlayerPrefs.SetInt("Dcounter",deathCounter);
 
 		// Shows an ad on every fifth finished round, e.g. rounds 5, 10 and 15. The count persists
 		// across sessions.
-		if(dcounter > 2 && dcounter%5 == 0)
+		if(deathCounter > 2 && deathCounter%5 == 0)
 		{
 			HZInterstitialAd.show("default");
 		}
